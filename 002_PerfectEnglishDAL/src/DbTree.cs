@@ -21,14 +21,14 @@ namespace PerfectEnglish.DAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from DbTree");
-			strSql.Append(" where ID=@ID and NodeName=@NodeName and ParentNodeID=@ParentNodeID and Property=@Property and FullName=@FullName and FilePath=@FilePath ");
+			strSql.Append(" where ID=@ID and NodeName=@NodeName and ParentNodeID=@ParentNodeID and Property=@Property and FullName=@FullName and FilePath=@FilePath and TreeType=@TreeType");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@ID", OleDbType.Integer,4),
 					new OleDbParameter("@NodeName", OleDbType.VarChar,50),
 					new OleDbParameter("@ParentNodeID", OleDbType.Integer,4),
 					new OleDbParameter("@Property", OleDbType.VarChar,50),
 					new OleDbParameter("@FullName", OleDbType.VarChar,50),
-					new OleDbParameter("@FilePath", OleDbType.VarChar,50),
+					new OleDbParameter("@FilePath", OleDbType.VarChar,100),
 					new OleDbParameter("@TreeType", OleDbType.VarChar,50)};
 			parameters[0].Value = ID;
 			parameters[1].Value = NodeName;
@@ -78,28 +78,28 @@ namespace PerfectEnglish.DAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("update DbTree set ");
-			strSql.Append("ID=@ID,");
 			strSql.Append("NodeName=@NodeName,");
 			strSql.Append("ParentNodeID=@ParentNodeID,");
 			strSql.Append("Property=@Property,");
 			strSql.Append("FullName=@FullName,");
-			strSql.Append("FilePath=@FilePath");
+			strSql.Append("FilePath=@FilePath,");
+			strSql.Append("TreeType=@TreeType");
 			strSql.Append(" where ID=@ID");
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@ID", OleDbType.Integer,4),
 					new OleDbParameter("@NodeName", OleDbType.VarChar,50),
 					new OleDbParameter("@ParentNodeID", OleDbType.Integer,4),
 					new OleDbParameter("@Property", OleDbType.VarChar,50),
 					new OleDbParameter("@FullName", OleDbType.VarChar,50),
 					new OleDbParameter("@FilePath", OleDbType.VarChar,100),
-					new OleDbParameter("@TreeType", OleDbType.VarChar,50)};
-			parameters[0].Value = model.ID;
-			parameters[1].Value = model.NodeName;
-			parameters[2].Value = model.ParentNodeID;
-			parameters[3].Value = model.Property;
-			parameters[4].Value = model.FullName;
-			parameters[5].Value = model.FilePath;
-			parameters[6].Value = model.TreeType;
+					new OleDbParameter("@TreeType", OleDbType.VarChar,50),
+					new OleDbParameter("@ID", OleDbType.Integer,4)};
+			parameters[0].Value = model.NodeName;
+			parameters[1].Value = model.ParentNodeID;
+			parameters[2].Value = model.Property;
+			parameters[3].Value = model.FullName;
+			parameters[4].Value = model.FilePath;
+			parameters[5].Value = model.TreeType;
+			parameters[6].Value = model.ID;
 
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}
@@ -155,7 +155,7 @@ namespace PerfectEnglish.DAL
 		{
 			
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select ID,NodeName,ParentNodeID,Property,FullName,FilePath from DbTree ");
+			strSql.Append("select ID,NodeName,ParentNodeID,Property,FullName,FilePath,TreeType from DbTree ");
 			strSql.Append(" where ID=@ID and NodeName=@NodeName and ParentNodeID=@ParentNodeID and Property=@Property and FullName=@FullName and FilePath=@FilePath and TreeType=@TreeType");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@ID", OleDbType.Integer,4),
@@ -189,6 +189,7 @@ namespace PerfectEnglish.DAL
 				model.Property=ds.Tables[0].Rows[0]["Property"].ToString();
 				model.FullName=ds.Tables[0].Rows[0]["FullName"].ToString();
 				model.FilePath=ds.Tables[0].Rows[0]["FilePath"].ToString();
+				model.TreeType=ds.Tables[0].Rows[0]["TreeType"].ToString();
 				return model;
 			}
 			else

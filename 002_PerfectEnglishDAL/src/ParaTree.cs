@@ -77,26 +77,25 @@ namespace PerfectEnglish.DAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("update ParaTree set ");
-			strSql.Append("ID=@ID,");
 			strSql.Append("NodeName=@NodeName,");
 			strSql.Append("ParentNodeId=@ParentNodeId,");
 			strSql.Append("Property=@Property,");
 			strSql.Append("FullName=@FullName,");
 			strSql.Append("FilePath=@FilePath");
-            strSql.Append(" where ID=@ID and NodeName=@NodeName and ParentNodeId=@ParentNodeId and Property=@Property and FullName=@FullName and FilePath=@FilePath ");
+            strSql.Append(" where ID=@ID ");
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@ID", OleDbType.Integer,4),
 					new OleDbParameter("@NodeName", OleDbType.VarChar,50),
 					new OleDbParameter("@ParentNodeId", OleDbType.Integer,4),
 					new OleDbParameter("@Property", OleDbType.VarChar,50),
 					new OleDbParameter("@FullName", OleDbType.VarChar,50),
-					new OleDbParameter("@FilePath", OleDbType.VarChar,50)			};
-			parameters[0].Value = model.ID;
-			parameters[1].Value = model.NodeName;
-			parameters[2].Value = model.ParentNodeId;
-			parameters[3].Value = model.Property;
-			parameters[4].Value = model.FullName;
-			parameters[5].Value = model.FilePath;
+					new OleDbParameter("@FilePath", OleDbType.VarChar,50),
+					new OleDbParameter("@ID", OleDbType.Integer,4)			};
+			parameters[0].Value = model.NodeName;
+			parameters[1].Value = model.ParentNodeId;
+			parameters[2].Value = model.Property;
+			parameters[3].Value = model.FullName;
+			parameters[4].Value = model.FilePath;
+			parameters[5].Value = model.ID;
 
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}

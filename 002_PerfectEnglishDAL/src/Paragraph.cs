@@ -29,15 +29,15 @@ namespace PerfectEnglish.DAL
 					new OleDbParameter("@Length", OleDbType.VarChar,50),
 					new OleDbParameter("@ForExtend1", OleDbType.VarChar,50),
 					new OleDbParameter("@ForExtend2", OleDbType.VarChar,50),
-					new OleDbParameter("@Remark", OleDbType.VarChar,50),
+					new OleDbParameter("@Remark", OleDbType.VarChar,0),
 					new OleDbParameter("@Source", OleDbType.VarChar,50),
-					new OleDbParameter("@English", OleDbType.VarChar,50),
-					new OleDbParameter("@Chinese", OleDbType.VarChar,50),
+					new OleDbParameter("@English", OleDbType.VarChar,0),
+					new OleDbParameter("@Chinese", OleDbType.VarChar,0),
 					new OleDbParameter("@AddDate", OleDbType.VarChar,50),
-					new OleDbParameter("@EnglishWriteFromMemory", OleDbType.VarChar,50),
-					new OleDbParameter("@ChineseWriteFromMemory", OleDbType.VarChar,50),
+					new OleDbParameter("@EnglishWriteFromMemory", OleDbType.VarChar,0),
+					new OleDbParameter("@ChineseWriteFromMemory", OleDbType.VarChar,0),
 					new OleDbParameter("@DifficultDegree", OleDbType.VarChar,50),
-					new OleDbParameter("@FullPath", OleDbType.VarChar,50)			};
+					new OleDbParameter("@FullPath", OleDbType.VarChar,250)			};
 			parameters[0].Value = Id;
 			parameters[1].Value = BeginPosition;
 			parameters[2].Value = EndPosition;
@@ -94,7 +94,7 @@ namespace PerfectEnglish.DAL
 					new OleDbParameter("@EnglishWriteFromMemory", OleDbType.VarChar,0),
 					new OleDbParameter("@ChineseWriteFromMemory", OleDbType.VarChar,0),
 					new OleDbParameter("@DifficultDegree", OleDbType.VarChar,50),
-					new OleDbParameter("@FullPath", OleDbType.VarChar,50)};
+					new OleDbParameter("@FullPath", OleDbType.VarChar,250)};
             model.Id = GetMaxId() + 1;
 			parameters[0].Value = model.Id;
 			parameters[1].Value = model.BeginPosition;
@@ -152,7 +152,7 @@ namespace PerfectEnglish.DAL
 					new OleDbParameter("@EnglishWriteFromMemory", OleDbType.VarChar,0),
 					new OleDbParameter("@ChineseWriteFromMemory", OleDbType.VarChar,0),
 					new OleDbParameter("@DifficultDegree", OleDbType.VarChar,50),
-					new OleDbParameter("@FullPath", OleDbType.VarChar,50)};
+					new OleDbParameter("@FullPath", OleDbType.VarChar,250)};
 			parameters[0].Value = model.Id;
 			parameters[1].Value = model.BeginPosition;
 			parameters[2].Value = model.EndPosition;
@@ -204,15 +204,15 @@ namespace PerfectEnglish.DAL
 					new OleDbParameter("@Length", OleDbType.VarChar,50),
 					new OleDbParameter("@ForExtend1", OleDbType.VarChar,50),
 					new OleDbParameter("@ForExtend2", OleDbType.VarChar,50),
-					new OleDbParameter("@Remark", OleDbType.VarChar,50),
+					new OleDbParameter("@Remark", OleDbType.VarChar,0),
 					new OleDbParameter("@Source", OleDbType.VarChar,50),
-					new OleDbParameter("@English", OleDbType.VarChar,50),
-					new OleDbParameter("@Chinese", OleDbType.VarChar,50),
+					new OleDbParameter("@English", OleDbType.VarChar,0),
+					new OleDbParameter("@Chinese", OleDbType.VarChar,0),
 					new OleDbParameter("@AddDate", OleDbType.VarChar,50),
-					new OleDbParameter("@EnglishWriteFromMemory", OleDbType.VarChar,50),
-					new OleDbParameter("@ChineseWriteFromMemory", OleDbType.VarChar,50),
+					new OleDbParameter("@EnglishWriteFromMemory", OleDbType.VarChar,0),
+					new OleDbParameter("@ChineseWriteFromMemory", OleDbType.VarChar,0),
 					new OleDbParameter("@DifficultDegree", OleDbType.VarChar,50),
-					new OleDbParameter("@FullPath", OleDbType.VarChar,50)			};
+					new OleDbParameter("@FullPath", OleDbType.VarChar,250)			};
 			parameters[0].Value = Id;
 			parameters[1].Value = BeginPosition;
 			parameters[2].Value = EndPosition;
@@ -261,15 +261,15 @@ namespace PerfectEnglish.DAL
 					new OleDbParameter("@Length", OleDbType.VarChar,50),
 					new OleDbParameter("@ForExtend1", OleDbType.VarChar,50),
 					new OleDbParameter("@ForExtend2", OleDbType.VarChar,50),
-					new OleDbParameter("@Remark", OleDbType.VarChar,50),
+					new OleDbParameter("@Remark", OleDbType.VarChar,0),
 					new OleDbParameter("@Source", OleDbType.VarChar,50),
-					new OleDbParameter("@English", OleDbType.VarChar,50),
-					new OleDbParameter("@Chinese", OleDbType.VarChar,50),
+					new OleDbParameter("@English", OleDbType.VarChar,0),
+					new OleDbParameter("@Chinese", OleDbType.VarChar,0),
 					new OleDbParameter("@AddDate", OleDbType.VarChar,50),
-					new OleDbParameter("@EnglishWriteFromMemory", OleDbType.VarChar,50),
-					new OleDbParameter("@ChineseWriteFromMemory", OleDbType.VarChar,50),
+					new OleDbParameter("@EnglishWriteFromMemory", OleDbType.VarChar,0),
+					new OleDbParameter("@ChineseWriteFromMemory", OleDbType.VarChar,0),
 					new OleDbParameter("@DifficultDegree", OleDbType.VarChar,50),
-					new OleDbParameter("@FullPath", OleDbType.VarChar,50)			};
+					new OleDbParameter("@FullPath", OleDbType.VarChar,250)			};
             parameters[0].Value = Id;
             parameters[1].Value = BeginPosition;
             parameters[2].Value = EndPosition;

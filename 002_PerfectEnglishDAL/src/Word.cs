@@ -165,7 +165,7 @@ namespace PerfectEnglish.DAL
 			strSql.Append(" where FullPath=@FullPath ");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@NewValue", OleDbType.VarChar,250),					
-					 new OleDbParameter("@FullPath", OleDbType.VarChar,50)};
+					 new OleDbParameter("@FullPath", OleDbType.VarChar,100)};
             parameters[0].Value = NewValue;
 			parameters[1].Value = FullPath;
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
@@ -179,7 +179,7 @@ namespace PerfectEnglish.DAL
 			strSql.Append("update Word set BeginPosition=0,EndPosition=0,FullPath=''");
 			strSql.Append(" where FullPath=@FullPath ");
 			OleDbParameter[] parameters = {
-					 new OleDbParameter("@FullPath", OleDbType.VarChar,50)};
+					 new OleDbParameter("@FullPath", OleDbType.VarChar,100)};
 			parameters[0].Value = FullPath;
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}

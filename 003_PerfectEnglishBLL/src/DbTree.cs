@@ -75,15 +75,15 @@ namespace PerfectEnglish.BLL
         public PerfectEnglish.Model.DbTree GetModelByCache(int ID,string NodeName,int ParentNodeID,string Property,string FullName,string FilePath,string TreeType)
         {
             
-            // The key joins the prefix and all seven values in order with no separator; for
+            // The key joins the prefix and all seven values in order with a NUL separator; for
             // example, ID 7, NodeName "Root" and ParentNodeID 0 start the key as
-            // "MediaTreeModel-7Root0".
-            string CacheKey = "MediaTreeModel-" + ID+NodeName+ParentNodeID+Property+FullName+FilePath+TreeType;
+            // "MediaTreeModel-7\0Root\00".
+            string CacheKey = "MediaTreeModel-" + string.Join("\0", ID, NodeName, ParentNodeID, Property, FullName, FilePath, TreeType);
             object objModel = LTP.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
-                // Any exception from the lookup, the config read or the store is swallowed. If the
-                // lookup itself threw, objModel stays null and null is returned.
+                // An exception from the config read or the store is swallowed and the node found is
+                // returned; one from the lookup itself reaches the caller.
                 try
                 {
                     objModel = dal.GetModel(ID,NodeName,ParentNodeID,Property,FullName,FilePath,TreeType);
@@ -97,7 +97,7 @@ namespace PerfectEnglish.BLL
                         LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
                     }
                 }
-                catch{}
+                catch when (objModel != null){}
             }
             return (PerfectEnglish.Model.DbTree)objModel;
         }

@@ -75,15 +75,15 @@ namespace PerfectEnglish.BLL
         public PerfectEnglish.Model.ParaTree GetModelByCache(int ID,string NodeName,int ParentNodeId,string Property,string FullName,string FilePath)
         {
             
-            // Six values follow the "ParaTreeModel-" prefix directly, so any differing argument
-            // gives a separate entry; ID 3 and NodeName "Intro" start the key as
-            // "ParaTreeModel-3Intro".
-            string CacheKey = "ParaTreeModel-" + ID+NodeName+ParentNodeId+Property+FullName+FilePath;
+            // Six values follow the "ParaTreeModel-" prefix with a NUL separator, so any differing
+            // argument gives a separate entry; ID 3 and NodeName "Intro" start the key as
+            // "ParaTreeModel-3\0Intro".
+            string CacheKey = "ParaTreeModel-" + string.Join("\0", ID, NodeName, ParentNodeId, Property, FullName, FilePath);
             object objModel = LTP.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
-                // If the lookup throws, the exception is dropped and the method returns null, the
-                // same result as a missing row.
+                // If the lookup throws, the exception reaches the caller; one from the config read
+                // or the store is dropped and the node found is returned.
                 try
                 {
                     objModel = dal.GetModel(ID,NodeName,ParentNodeId,Property,FullName,FilePath);
@@ -95,7 +95,7 @@ namespace PerfectEnglish.BLL
                         LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
                     }
                 }
-                catch{}
+                catch when (objModel != null){}
             }
             return (PerfectEnglish.Model.ParaTree)objModel;
         }

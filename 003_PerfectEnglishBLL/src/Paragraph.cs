@@ -87,15 +87,15 @@ namespace PerfectEnglish.BLL
         public PerfectEnglish.Model.Paragraph GetModelByCache(int Id,string BeginPosition,string EndPosition,string Length,string ForExtend1,string ForExtend2,string Remark,string Source,string English,string Chinese,string AddDate,string EnglishWriteFromMemory,string ChineseWriteFromMemory,string DifficultDegree,string FullPath)
         {
             
-            // The key is "ParagraphModel-" followed by all fifteen values joined with no
+            // The key is "ParagraphModel-" followed by all fifteen values joined with a NUL
             // separator. The English and Chinese texts therefore become part of it, and a long
             // paragraph yields a long key.
-            string CacheKey = "ParagraphModel-" + Id+BeginPosition+EndPosition+Length+ForExtend1+ForExtend2+Remark+Source+English+Chinese+AddDate+EnglishWriteFromMemory+ChineseWriteFromMemory+DifficultDegree+FullPath;
+            string CacheKey = "ParagraphModel-" + string.Join("\0", Id, BeginPosition, EndPosition, Length, ForExtend1, ForExtend2, Remark, Source, English, Chinese, AddDate, EnglishWriteFromMemory, ChineseWriteFromMemory, DifficultDegree, FullPath);
             object objModel = LTP.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
-                // An exception anywhere in the lookup or the store is discarded; null comes back
-                // if the lookup itself failed.
+                // An exception in the config read or the store is discarded and the paragraph found
+                // is returned; one from the lookup itself reaches the caller.
                 try
                 {
                     objModel = dal.GetModel(Id,BeginPosition,EndPosition,Length,ForExtend1,ForExtend2,Remark,Source,English,Chinese,AddDate,EnglishWriteFromMemory,ChineseWriteFromMemory,DifficultDegree,FullPath);
@@ -108,7 +108,7 @@ namespace PerfectEnglish.BLL
                         LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
                     }
                 }
-                catch{}
+                catch when (objModel != null){}
             }
             return (PerfectEnglish.Model.Paragraph)objModel;
         }

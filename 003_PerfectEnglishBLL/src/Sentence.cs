@@ -104,7 +104,8 @@ namespace PerfectEnglish.BLL
             object objModel = LTP.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
-                // Exceptions here are swallowed, and a failed lookup returns null.
+                // Exceptions from the config read or the store are swallowed; one from the lookup
+                // itself reaches the caller.
                 try
                 {
                     objModel = dal.GetModel(Id);
@@ -116,7 +117,7 @@ namespace PerfectEnglish.BLL
                         LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
                     }
                 }
-                catch{}
+                catch when (objModel != null){}
             }
             return (PerfectEnglish.Model.Sentence)objModel;
         }

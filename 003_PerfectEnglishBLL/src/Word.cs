@@ -102,8 +102,8 @@ namespace PerfectEnglish.BLL
             object objModel = LTP.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
-                // An exception in the lookup or the store is swallowed; a failed lookup returns
-                // null.
+                // An exception in the config read or the store is swallowed and the word found is
+                // returned; one from the lookup itself reaches the caller.
                 try
                 {
                     objModel = dal.GetModel(Id);
@@ -115,7 +115,7 @@ namespace PerfectEnglish.BLL
                         LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
                     }
                 }
-                catch{}
+                catch when (objModel != null){}
             }
             return (PerfectEnglish.Model.Word)objModel;
         }

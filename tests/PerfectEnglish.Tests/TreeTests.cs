@@ -25,6 +25,17 @@ namespace PerfectEnglish.Tests
 		}
 
 		[Fact]
+		public void Update()
+		{
+			AddNode("root", 0);
+			AddNode("child", 1);
+			tree.Update(new Model.ParaTree { ID = 2, NodeName = "leaf", ParentNodeId = 1, Property = "lesson", FullName = "leaf-full", FilePath = "b.txt" });
+
+			Assert.True(tree.Exists(2, "leaf", 1, "lesson", "leaf-full", "b.txt"));
+			Assert.True(tree.Exists(1, "root", 0, "lesson", "root-full", "a.txt"));
+		}
+
+		[Fact]
 		public void DeleteByIdAndByAllValues()
 		{
 			AddNode("a", 0);
@@ -80,6 +91,7 @@ namespace PerfectEnglish.Tests
 			Assert.Equal(2, tree.GetMaxId());
 			Assert.True(tree.Exists(2, "child", 1, "table", "child-full", "a.txt", "word"));
 			Assert.False(tree.Exists(2, "child", 1, "table", "other", "a.txt", "word"));
+			Assert.False(tree.Exists(2, "child", 1, "table", "child-full", "a.txt", "sentence"));
 			Model.DbTree read = tree.GetModel(2, "child", 1, "table", "child-full", "a.txt", "word");
 			Assert.Equal((2, "child", 1, "a.txt"), (read.ID, read.NodeName, read.ParentNodeID, read.FilePath));
 			Assert.Null(tree.GetModel(2, "child", 1, "table", "child-full", "a.txt", "sentence"));
@@ -91,9 +103,10 @@ namespace PerfectEnglish.Tests
 			Model.DbTree node = AddNode("root", 0);
 			node.NodeName = "top";
 			node.FilePath = "b.txt";
+			node.TreeType = "sentence";
 			tree.Update(node);
 
-			Assert.True(tree.Exists(1, "top", 0, "table", "root-full", "b.txt", "word"));
+			Assert.True(tree.Exists(1, "top", 0, "table", "root-full", "b.txt", "sentence"));
 		}
 
 		[Fact]
