@@ -169,7 +169,7 @@ namespace PerfectEnglish.BLL
 		/// <summary>
 		/// 分页获取数据列表
 		/// </summary>
-        public System.Data.DataTable GetDateByPage(string tableName, int pageIndex, int pageSize, string condition, string fields, string order, string primaryKey)
+        public DataTable GetDateByPage(string tableName, int pageIndex, int pageSize, string condition, string fields, string order, string primaryKey)
 		{
 		// All seven paging arguments pass through in their declared order.
 		return dal.GetDateByPage(tableName,pageIndex,pageSize,condition,fields,order,primaryKey);

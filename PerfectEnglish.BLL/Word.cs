@@ -165,7 +165,7 @@ namespace PerfectEnglish.BLL
 		/// <summary>
 		/// 分页获取数据列表
 		/// </summary>
-        public System.Data.DataTable GetDateByPage(string tableName, int pageIndex, int pageSize, string condition, string fields, string order, string primaryKey)
+        public DataTable GetDateByPage(string tableName, int pageIndex, int pageSize, string condition, string fields, string order, string primaryKey)
 		{
 		// Table name, filter, field list, order and key come from the caller and pass through
 		// unchanged, along with the page index and size.

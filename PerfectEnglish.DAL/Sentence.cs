@@ -252,7 +252,7 @@ namespace PerfectEnglish.DAL
 		/// </summary>
 		public DataTable GetDataTable(string strSql)
 		{
-			return DbHelperOleDb.Query(strSql.ToString()).Tables[0];           
+			return DbHelperOleDb.Query(strSql).Tables[0];           
 		}
 
 		/// <summary>
@@ -280,7 +280,7 @@ namespace PerfectEnglish.DAL
 			DataSet dataSet = DbHelperOleDb.Query(strSql.ToString());
 			DataTable dataTable = dataSet.Tables[0];
 			
-			if (dataTable.Rows[0][0].GetType() == typeof(System.DBNull))
+			if (dataTable.Rows[0][0].GetType() == typeof(DBNull))
 				return 0;
 			else
 				return Convert.ToInt32(dataTable.Rows[0][0]);
@@ -296,7 +296,7 @@ namespace PerfectEnglish.DAL
 			DataSet dataSet = DbHelperOleDb.Query(strSql.ToString());
 			DataTable dataTable = dataSet.Tables[0];
 
-			if (dataTable.Rows[0][0].GetType() == typeof(System.DBNull))
+			if (dataTable.Rows[0][0].GetType() == typeof(DBNull))
 				return 0;
 			else
 				return Convert.ToInt32(dataTable.Rows[0][0]);
@@ -378,11 +378,7 @@ namespace PerfectEnglish.DAL
 			}
 			#endregion
 			   
-			DataTable dataTable = GetDataTable(strSql);
-			sb = null;
-			dataReader = null;
-			PageKeyList = null;
-			return dataTable;
+			return GetDataTable(strSql);
 		}
 		#endregion  BasicMethod
 	}

@@ -279,7 +279,7 @@ namespace PerfectEnglish.DAL
 		/// </summary>
 		public DataTable GetDataTable(string strSql)
 		{
-			return DbHelperOleDb.Query(strSql.ToString()).Tables[0];
+			return DbHelperOleDb.Query(strSql).Tables[0];
 		}
 		/// <summary>
 		/// 执行Sql,获得返回记录的DataReader
@@ -351,7 +351,7 @@ namespace PerfectEnglish.DAL
             {
                 fields = " * ";
             }
-            int PageLowerBound = (pageIndex - 1) * pageSize; ; ;
+            int PageLowerBound = (pageIndex - 1) * pageSize;
             int PageUpperBound = pageIndex * pageSize + 1;
             StringBuilder strTemp = new StringBuilder();
             ArrayList ids = new ArrayList();
@@ -385,16 +385,12 @@ namespace PerfectEnglish.DAL
                 strSql = "SELECT  {0} FROM {1} WHERE ({2}) AND (2=9) {5}";
                 strSql = string.Format(strSql, fields, tableName, condition, primaryKey, strTemp.ToString(), order);
             }
-            DataTable dt = this.GetDataTable(strSql);
-            strTemp = null;
-            reader = null;
-            ids = null;
-            return dt;
+            return this.GetDataTable(strSql);
         }
 
        public void UpdatePosition(int ID, int BeginPosition, int EndPosition)
         {
-            System.Text.StringBuilder strSql = new System.Text.StringBuilder();
+            StringBuilder strSql = new StringBuilder();
             strSql.Append("update Word set beginposition=@BeginPosition,endposition=@EndPosition");
             strSql.Append(" where ID=@ID ");
             OleDbParameter[] parameters = {
@@ -409,7 +405,7 @@ namespace PerfectEnglish.DAL
         
        public void Update(int ID, int DifficultDegree)
        {
-           System.Text.StringBuilder strSql = new System.Text.StringBuilder();
+           StringBuilder strSql = new StringBuilder();
            strSql.Append("update Word set DifficultDegree=@DifficultDegree");
            strSql.Append(" where Id=@ID ");
            OleDbParameter[] parameters = {
