@@ -77,8 +77,8 @@ namespace PerfectEnglish.BLL
             
             // The key joins the prefix and all seven values in order with a NUL separator; for
             // example, ID 7, NodeName "Root" and ParentNodeID 0 start the key as
-            // "MediaTreeModel-7\0Root\00".
-            string CacheKey = "MediaTreeModel-" + string.Join("\0", ID, NodeName, ParentNodeID, Property, FullName, FilePath, TreeType);
+            // "DbTreeModel-7\0Root\00".
+            string CacheKey = "DbTreeModel-" + string.Join("\0", ID, NodeName, ParentNodeID, Property, FullName, FilePath, TreeType);
             object objModel = LTP.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {

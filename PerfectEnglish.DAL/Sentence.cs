@@ -361,9 +361,9 @@ namespace PerfectEnglish.DAL
 			#endregion 
 			     
 			#region 构建取出表中数据的SQL语句 (方案二) 
-			int fromIndex=endIndex-1;
+			int stopIndex=endIndex-1;
 			for (int i = 0; i < PageKeyList.Count; i++) {
-				if (i >= startIndex && i < fromIndex) {
+				if (i >= startIndex && i < stopIndex) {
 					sb.Append(PageKeyList[i].ToString() + ",");
 				}
 			}

@@ -364,10 +364,10 @@ namespace PerfectEnglish.DAL
                 ids.Add(reader[primaryKey]);
             }
             reader.Close();
-            int len = PageUpperBound - 1;
+            int PageStopIndex = PageUpperBound - 1;
             for (int i = 0; i < ids.Count; i++)
             {
-                if (i >= PageLowerBound && i < len)
+                if (i >= PageLowerBound && i < PageStopIndex)
                 {
                     strTemp.Append(ids[i].ToString() + ",");
                 }
