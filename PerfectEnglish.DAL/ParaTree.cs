@@ -117,7 +117,6 @@ namespace PerfectEnglish.DAL
 
         /// <summary>
 		/// 删除一条数据
-
 		/// </summary>
 		public void Delete(int Id)
 		{

@@ -360,7 +360,7 @@ namespace PerfectEnglish.DAL
 			dataReader.Close();
 			#endregion 
 			     
-			#region 构建取出表中数据的SQL语句 (方案二) 
+			#region 构建取出表中数据的SQL语句 
 			int stopIndex=endIndex-1;
 			for (int i = 0; i < PageKeyList.Count; i++) {
 				if (i >= startIndex && i < stopIndex) {
